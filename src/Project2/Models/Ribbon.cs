@@ -1,0 +1,164 @@
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Xml;
+
+namespace RibbonApplication.Models
+{
+    class Ribbon
+    {
+        public class CustomRibbonTab
+        {
+            public CustomRibbonTab()
+            {
+                CustomRibbonBars = new ObservableCollection<CustomRibbonBar>();
+            }
+            public string TabHeader { get; set; }
+            public ObservableCollection<CustomRibbonBar> CustomRibbonBars { get; set; }
+        }
+
+        public class CustomRibbonBar
+        {
+
+            public CustomRibbonBar()
+            {
+                CustomRibbonItems = new ObservableCollection<CustomRibbonItem>();
+            }
+            public string BarHeader { get; set; }
+            public ObservableCollection<CustomRibbonItem> CustomRibbonItems { get; set; }
+
+        }
+
+        public class CustomRibbonItem
+        {
+            public CustomRibbonItem()
+            {
+                IsSplitButton = "";
+                IsBoolean = true;
+                ToolTip = "";
+                CustomRibbonDropDowns = new ObservableCollection<CustomRibbonDropDown>();
+            }
+            public string ItemHeader { get; set; }
+            public string Image { get; set; }
+            public bool IsBoolean { get; set; }
+            public bool IsLarge { get; set; }
+            public string IsSplitButton { get; set; }
+            public ObservableCollection<CustomRibbonDropDown> CustomRibbonDropDowns { get; set; }
+            public string ToolTip { get; set; }
+            public bool IsEnabled { get; set; }
+        }
+
+        public class CustomRibbonDropDown
+        {
+            public CustomRibbonDropDown()
+            {
+
+            }
+            public string DropDownHeader { get; set; }
+        }
+
+        public static ObservableCollection<CustomRibbonTab> ParseXMLRun(string ribbon_file_path)
+        {
+
+            XmlDocument xmldoc = new XmlDocument();
+            xmldoc.XmlResolver = null;
+
+            string currdir = System.Environment.CurrentDirectory;
+            xmldoc.Load(Path.GetFullPath(Path.Combine(currdir, @"..\..\" + ribbon_file_path)));
+
+            XmlNodeList elements = xmldoc.SelectNodes("//tab");
+
+            ObservableCollection<CustomRibbonTab> newTabs = new ObservableCollection<CustomRibbonTab>();
+            for (int i = 0; i < elements.Count; i++)
+            {
+                string tabheader = elements.Item(i).Attributes["name"].Value;
+                XmlNodeList elements1 = elements.Item(i).ChildNodes;
+                ObservableCollection<CustomRibbonBar> customRibbonBars = new ObservableCollection<CustomRibbonBar>();
+
+                for (int j = 0; j < elements1.Count; j++)
+                {
+                    string barHeader = elements1.Item(j).Attributes["name"].Value;
+                    XmlNodeList elements2 = elements1.Item(j).ChildNodes;
+                    ObservableCollection<CustomRibbonItem> customRibbonItems = new ObservableCollection<CustomRibbonItem>();
+
+                    for (int k = 0; k < elements2.Count; k++)
+                    {
+                        string itemHeader = elements2.Item(k).Attributes["name"].Value;
+                        if (elements2.Item(k).HasChildNodes)
+                        {
+                            XmlNodeList elements3 = elements2.Item(k).ChildNodes;
+                            bool islarge = false;
+                            string image = "";
+                            string splitbutton = "";
+                            string tooltip = "";
+                            bool IsEnabled = true;
+                            ObservableCollection<CustomRibbonDropDown> customRibbonDropdowns = new ObservableCollection<CustomRibbonDropDown>();
+
+                            string islargeString = elements3.Item(0).Attributes["bool"].Value;
+                            if(islargeString.Equals("true"))
+                            {
+                                islarge = true;
+                            }
+                            image = elements3.Item(1).Attributes["location"].Value;
+                            splitbutton = elements3.Item(2).Attributes["type"].Value;
+                            tooltip = elements3.Item(3).Attributes["content"].Value;
+                            string IsEnabledString = elements3.Item(4).Attributes["enabled"].Value;
+
+                            if (IsEnabledString.Equals("false"))
+                            {
+                                IsEnabled = false;
+                            }
+
+                            if (elements3.Item(2).HasChildNodes)
+                            {
+                                System.Xml.XmlNodeList elements5 = elements3.Item(2).ChildNodes;
+                                for (int l = 0; l < elements5.Count; l++)
+                                {
+                                    string dropdownheader = elements5.Item(l).Attributes["name"].Value;
+                                    CustomRibbonDropDown customRibbonDropdown = new CustomRibbonDropDown() { DropDownHeader = dropdownheader };
+                                    customRibbonDropdowns.Add(customRibbonDropdown);
+                                }
+                            }
+                            CustomRibbonItem customRibbonItem = new CustomRibbonItem()
+                            {
+                                ItemHeader = itemHeader,
+                                IsLarge = islarge,
+                                Image = image,
+                                IsSplitButton = splitbutton,
+                                CustomRibbonDropDowns = customRibbonDropdowns,
+                                ToolTip = tooltip,
+                                IsEnabled = IsEnabled
+                            };
+                            customRibbonItems.Add(customRibbonItem);
+                        }
+                        else
+                        {
+                            CustomRibbonItem customRibbonItem = new CustomRibbonItem() { ItemHeader = itemHeader };
+                            customRibbonItems.Add(customRibbonItem);
+                        }
+                    }
+
+
+                    CustomRibbonBar customRibbonBar = new CustomRibbonBar()
+                    {
+                        BarHeader = barHeader,
+                        CustomRibbonItems = customRibbonItems
+                    };
+                    customRibbonBars.Add(customRibbonBar);
+                }
+
+                CustomRibbonTab customRibbonTab = new CustomRibbonTab()
+                {
+                    TabHeader = tabheader,
+                    CustomRibbonBars = customRibbonBars
+                };
+                newTabs.Add(customRibbonTab);
+
+
+
+            }
+
+            return newTabs;
+        }
+
+    }
+}
