@@ -4,6 +4,7 @@ using System.Windows;
 using Caliburn.Micro;
 using RibbonApplication.ViewModels;
 using System.ComponentModel.Composition;
+using System.Linq;
 
 namespace RibbonApplication
 {
@@ -37,6 +38,11 @@ namespace RibbonApplication
             batch.AddExportedValue(container);
 
             container.Compose(batch);
+        }
+
+        protected override object GetInstance(System.Type service, string key)
+        {
+            return container.GetExports(service, null, key).First().Value;
         }
     }
 }
