@@ -40,11 +40,12 @@ namespace Project2.Tests
             UseRibbonFile(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "ribboncontents.xml")));
 
             var ribbon = new RibbonViewModel();
+            var items = Items(ribbon);
 
             Assert.Equal(new[] { "Home", "View" }, ribbon.CustomRibbonTabs.Select(tab => tab.TabHeader));
             Assert.Equal(new[] { "Clipboard", "Options" }, ribbon.CustomRibbonTabs[0].CustomRibbonBars.Select(bar => bar.BarHeader));
-            Assert.Equal(new[] { "Splitbutton", "Button", "separator", "Button", "Checkbox", "" }, Items(ribbon).Select(item => item.IsSplitButton));
-            var paste = Items(ribbon)[0];
+            Assert.Equal(new[] { "Splitbutton", "Button", "separator", "Button", "Checkbox", "" }, items.Select(item => item.IsSplitButton));
+            var paste = items[0];
             Assert.Equal("Paste", paste.ItemHeader);
             Assert.Equal("/Images/blank.png", paste.Image);
             Assert.Equal("Paste from the clipboard", paste.ToolTip);
