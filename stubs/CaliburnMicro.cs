@@ -48,9 +48,23 @@ namespace Caliburn.Micro
             return Activator.CreateInstance(service);
         }
 
+        // The window manager comes from the container, as the root view model does.
         protected void DisplayRootViewFor<TViewModel>()
         {
-            ((Window)ViewFor(GetInstance(typeof(TViewModel), null))).Show();
+            ((IWindowManager)GetInstance(typeof(IWindowManager), null)).ShowWindow(GetInstance(typeof(TViewModel), null));
+        }
+    }
+
+    public interface IWindowManager
+    {
+        void ShowWindow(object rootModel);
+    }
+
+    public class WindowManager : IWindowManager
+    {
+        public void ShowWindow(object rootModel)
+        {
+            ((Window)ViewFor(rootModel)).Show();
         }
 
         // RibbonApplication.ViewModels.XViewModel is shown by RibbonApplication.Views.XView, bound by x:Name:

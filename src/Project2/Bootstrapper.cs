@@ -35,6 +35,7 @@ namespace RibbonApplication
 
             container = new CompositionContainer(catalog);
             var batch = new CompositionBatch();
+            batch.AddExportedValue<IWindowManager>(new WindowManager());
             batch.AddExportedValue(container);
 
             container.Compose(batch);

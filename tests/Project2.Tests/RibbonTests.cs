@@ -82,12 +82,14 @@ namespace Project2.Tests
             var main = new CompositionContainer(new TypeCatalog(typeof(MainViewModel))).GetExportedValue<MainViewModel>();
             var changed = new List<string>();
             main.Ribbon.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+            Items(main.Ribbon)[1].PropertyChanged += (sender, e) => changed.Add("item " + e.PropertyName);
             Assert.Contains(Items(main.Ribbon), item => !item.IsEnabled);
 
             main.Button_Click();
 
             Assert.All(Items(main.Ribbon), item => Assert.True(item.IsEnabled));
             Assert.Contains("CustomRibbonTabs", changed);
+            Assert.Contains("item IsEnabled", changed);
         }
     }
 }

@@ -1,3 +1,4 @@
+using Caliburn.Micro;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Xml;
@@ -28,7 +29,7 @@ namespace RibbonApplication.Models
 
         }
 
-        public class CustomRibbonItem
+        public class CustomRibbonItem : PropertyChangedBase
         {
             public CustomRibbonItem()
             {
@@ -44,7 +45,19 @@ namespace RibbonApplication.Models
             public string IsSplitButton { get; set; }
             public ObservableCollection<CustomRibbonDropDown> CustomRibbonDropDowns { get; set; }
             public string ToolTip { get; set; }
-            public bool IsEnabled { get; set; }
+            bool _isenabled;
+            public bool IsEnabled
+            {
+                get
+                {
+                    return _isenabled;
+                }
+                set
+                {
+                    _isenabled = value;
+                    NotifyOfPropertyChange(() => IsEnabled);
+                }
+            }
         }
 
         public class CustomRibbonDropDown
