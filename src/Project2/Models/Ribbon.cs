@@ -78,55 +78,55 @@ namespace RibbonApplication.Models
             string currdir = System.Environment.CurrentDirectory;
             xmldoc.Load(Path.GetFullPath(Path.Combine(currdir, @"..\..\" + ribbon_file_path)));
 
-            XmlNodeList elements = xmldoc.SelectNodes("//tab");
+            XmlNodeList tabNodes = xmldoc.SelectNodes("//tab");
 
             ObservableCollection<CustomRibbonTab> newTabs = new ObservableCollection<CustomRibbonTab>();
-            for (int i = 0; i < elements.Count; i++)
+            for (int i = 0; i < tabNodes.Count; i++)
             {
-                string tabheader = elements.Item(i).Attributes["name"].Value;
-                XmlNodeList elements1 = elements.Item(i).ChildNodes;
+                string tabheader = tabNodes.Item(i).Attributes["name"].Value;
+                XmlNodeList barNodes = tabNodes.Item(i).ChildNodes;
                 ObservableCollection<CustomRibbonBar> customRibbonBars = new ObservableCollection<CustomRibbonBar>();
 
-                for (int j = 0; j < elements1.Count; j++)
+                for (int j = 0; j < barNodes.Count; j++)
                 {
-                    string barHeader = elements1.Item(j).Attributes["name"].Value;
-                    XmlNodeList elements2 = elements1.Item(j).ChildNodes;
+                    string barHeader = barNodes.Item(j).Attributes["name"].Value;
+                    XmlNodeList itemNodes = barNodes.Item(j).ChildNodes;
                     ObservableCollection<CustomRibbonItem> customRibbonItems = new ObservableCollection<CustomRibbonItem>();
 
-                    for (int k = 0; k < elements2.Count; k++)
+                    for (int k = 0; k < itemNodes.Count; k++)
                     {
-                        string itemHeader = elements2.Item(k).Attributes["name"].Value;
-                        if (elements2.Item(k).HasChildNodes)
+                        string itemHeader = itemNodes.Item(k).Attributes["name"].Value;
+                        if (itemNodes.Item(k).HasChildNodes)
                         {
-                            XmlNodeList elements3 = elements2.Item(k).ChildNodes;
+                            XmlNodeList propertyNodes = itemNodes.Item(k).ChildNodes;
                             bool islarge = false;
                             string image = "";
                             string splitbutton = "";
                             string tooltip = "";
-                            bool IsEnabled = true;
+                            bool isenabled = true;
                             ObservableCollection<CustomRibbonDropDown> customRibbonDropdowns = new ObservableCollection<CustomRibbonDropDown>();
 
-                            string islargeString = elements3.Item(0).Attributes["bool"].Value;
+                            string islargeString = propertyNodes.Item(0).Attributes["bool"].Value;
                             if(islargeString.Equals("true"))
                             {
                                 islarge = true;
                             }
-                            image = elements3.Item(1).Attributes["location"].Value;
-                            splitbutton = elements3.Item(2).Attributes["type"].Value;
-                            tooltip = elements3.Item(3).Attributes["content"].Value;
-                            string IsEnabledString = elements3.Item(4).Attributes["enabled"].Value;
+                            image = propertyNodes.Item(1).Attributes["location"].Value;
+                            splitbutton = propertyNodes.Item(2).Attributes["type"].Value;
+                            tooltip = propertyNodes.Item(3).Attributes["content"].Value;
+                            string isenabledString = propertyNodes.Item(4).Attributes["enabled"].Value;
 
-                            if (IsEnabledString.Equals("false"))
+                            if (isenabledString.Equals("false"))
                             {
-                                IsEnabled = false;
+                                isenabled = false;
                             }
 
-                            if (elements3.Item(2).HasChildNodes)
+                            if (propertyNodes.Item(2).HasChildNodes)
                             {
-                                System.Xml.XmlNodeList elements5 = elements3.Item(2).ChildNodes;
-                                for (int l = 0; l < elements5.Count; l++)
+                                XmlNodeList dropdownNodes = propertyNodes.Item(2).ChildNodes;
+                                for (int l = 0; l < dropdownNodes.Count; l++)
                                 {
-                                    string dropdownheader = elements5.Item(l).Attributes["name"].Value;
+                                    string dropdownheader = dropdownNodes.Item(l).Attributes["name"].Value;
                                     CustomRibbonDropDown customRibbonDropdown = new CustomRibbonDropDown() { DropDownHeader = dropdownheader };
                                     customRibbonDropdowns.Add(customRibbonDropdown);
                                 }
@@ -139,7 +139,7 @@ namespace RibbonApplication.Models
                                 IsSplitButton = splitbutton,
                                 CustomRibbonDropDowns = customRibbonDropdowns,
                                 ToolTip = tooltip,
-                                IsEnabled = IsEnabled
+                                IsEnabled = isenabled
                             };
                             customRibbonItems.Add(customRibbonItem);
                         }
