@@ -44,7 +44,7 @@ namespace Project2.Tests
 
             Assert.Equal(new[] { "Home", "View" }, ribbon.CustomRibbonTabs.Select(tab => tab.TabHeader));
             Assert.Equal(new[] { "Clipboard", "Options" }, ribbon.CustomRibbonTabs[0].CustomRibbonBars.Select(bar => bar.BarHeader));
-            Assert.Equal(new[] { "Splitbutton", "Button", "separator", "Button", "Checkbox", "" }, items.Select(item => item.IsSplitButton));
+            Assert.Equal(new[] { "Splitbutton", "Button", "separator", "Button", "Checkbox", "" }, items.Select(item => item.ItemType));
             var paste = items[0];
             Assert.Equal("Paste", paste.ItemHeader);
             Assert.Equal("/Images/blank.png", paste.Image);
@@ -63,7 +63,7 @@ namespace Project2.Tests
             var bare = items[0];
             Assert.Equal("Bare", bare.ItemHeader);
             Assert.False(bare.IsEnabled || bare.IsLarge);
-            Assert.Equal("", bare.IsSplitButton);
+            Assert.Equal("", bare.ItemType);
             Assert.Empty(bare.CustomRibbonDropDowns);
             var split = items[1];
             Assert.True(split.IsLarge);

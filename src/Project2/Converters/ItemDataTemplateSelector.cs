@@ -13,17 +13,17 @@ namespace RibbonApplication.Converters
             var frameworkElement = container as FrameworkElement;
             if ((frameworkElement != null) && (item != null))
             {
-                if (item is Ribbon.CustomRibbonItem && ((item as Ribbon.CustomRibbonItem).IsSplitButton).Equals("Splitbutton"))
+                if (item is Ribbon.CustomRibbonItem && (item as Ribbon.CustomRibbonItem).ItemType.Equals("Splitbutton"))
                 {
                     return frameworkElement.FindResource("Splitbutton") as DataTemplate;
                 }
 
-                if (item is Ribbon.CustomRibbonItem && ((item as Ribbon.CustomRibbonItem).IsSplitButton).Equals("separator"))
+                if (item is Ribbon.CustomRibbonItem && (item as Ribbon.CustomRibbonItem).ItemType.Equals("separator"))
                 {
                     return frameworkElement.FindResource("Separator") as DataTemplate;
                 }
 
-                if (item is Ribbon.CustomRibbonItem && ((item as Ribbon.CustomRibbonItem).IsSplitButton).Equals("Checkbox"))
+                if (item is Ribbon.CustomRibbonItem && (item as Ribbon.CustomRibbonItem).ItemType.Equals("Checkbox"))
                 {
                     return frameworkElement.FindResource("Checkbox") as DataTemplate;
                 }

@@ -33,7 +33,7 @@ namespace RibbonApplication.Models
         {
             public CustomRibbonItem()
             {
-                IsSplitButton = "";
+                ItemType = "";
                 IsBoolean = true;
                 ToolTip = "";
                 CustomRibbonDropDowns = new ObservableCollection<CustomRibbonDropDown>();
@@ -42,7 +42,7 @@ namespace RibbonApplication.Models
             public string Image { get; set; }
             public bool IsBoolean { get; set; }
             public bool IsLarge { get; set; }
-            public string IsSplitButton { get; set; }
+            public string ItemType { get; set; }
             public ObservableCollection<CustomRibbonDropDown> CustomRibbonDropDowns { get; set; }
             public string ToolTip { get; set; }
             bool _isenabled;
@@ -101,7 +101,7 @@ namespace RibbonApplication.Models
                             XmlNodeList propertyNodes = itemNodes.Item(k).ChildNodes;
                             bool islarge = false;
                             string image = "";
-                            string splitbutton = "";
+                            string itemtype = "";
                             string tooltip = "";
                             bool isenabled = true;
                             ObservableCollection<CustomRibbonDropDown> customRibbonDropdowns = new ObservableCollection<CustomRibbonDropDown>();
@@ -112,7 +112,7 @@ namespace RibbonApplication.Models
                                 islarge = true;
                             }
                             image = propertyNodes.Item(1).Attributes["location"].Value;
-                            splitbutton = propertyNodes.Item(2).Attributes["type"].Value;
+                            itemtype = propertyNodes.Item(2).Attributes["type"].Value;
                             tooltip = propertyNodes.Item(3).Attributes["content"].Value;
                             string isenabledString = propertyNodes.Item(4).Attributes["enabled"].Value;
 
@@ -136,7 +136,7 @@ namespace RibbonApplication.Models
                                 ItemHeader = itemHeader,
                                 IsLarge = islarge,
                                 Image = image,
-                                IsSplitButton = splitbutton,
+                                ItemType = itemtype,
                                 CustomRibbonDropDowns = customRibbonDropdowns,
                                 ToolTip = tooltip,
                                 IsEnabled = isenabled
